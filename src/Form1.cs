@@ -306,7 +306,7 @@ namespace TestFallingBlocks {
 			this.tbTetrisDelay.SmallChange = 100;
 			this.tbTetrisDelay.TabIndex = 7;
 			this.tbTetrisDelay.TickFrequency = 100;
-			this.tbTetrisDelay.Value = 800;
+			this.tbTetrisDelay.Value = 500;
 			this.tbTetrisDelay.Scroll += new System.EventHandler(this.tbTetrisDelay_ValueChanged);
 			// 
 			// label1
@@ -563,9 +563,8 @@ namespace TestFallingBlocks {
 		}
 
 		/// <summary>
-		/// Wired to Scroll, so the value is in the range 100 to 1000 in steps of 100. Until the
-		/// slider is first moved, the board keeps its designer delay of 500 while the slider shows
-		/// 800.
+		/// Wired to Scroll, so the value is in the range 100 to 1000 in steps of 100. The slider
+		/// starts at the board's designer delay of 500.
 		/// </summary>
 		void tbTetrisDelay_ValueChanged(object sender, System.EventArgs e) {
 			fallingblocksShapeBoard2.FallingBlocksDelay = tbTetrisDelay.Value;		
