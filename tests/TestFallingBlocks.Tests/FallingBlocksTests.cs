@@ -1,6 +1,8 @@
 namespace TestFallingBlocks.Tests {
 	using System;
+	using System.Diagnostics;
 	using System.Drawing;
+	using System.IO;
 	using System.Linq;
 	using System.Reflection;
 	using System.Windows.Forms;
@@ -82,15 +84,166 @@ namespace TestFallingBlocks.Tests {
 			using (Form1 form = new Form1()) {
 				FallingBlocksBoard board = Board(form);
 				Call(board, "OnClick", EventArgs.Empty);
-				Press(board, Keys.Left, 2);
-				Press(board, Keys.Down, 30);
-				Tick(board);
-				Assert.True(Filled(board, 0, 20));
+				// Two pieces at columns 0 to 3, one on the other, then one at columns 4 to 7.
+				for (int i = 0; i < 2; i++) {
+					Press(board, Keys.Left, 2);
+					Press(board, Keys.Down, 30);
+					Tick(board);
+				}
 				Press(board, Keys.Right, 2);
 				Press(board, Keys.Down, 30);
 				Tick(board, 20);
 				Assert.Equal(10, board.Score);
-				Assert.False(Filled(board, 0, 20));
+				Assert.True(Filled(board, 0, 20));
+				Assert.False(Filled(board, 4, 20) || Filled(board, 0, 19));
+			}
+		}
+
+		[Fact]
+		public void MovesAndRotationAreRefusedAtWallsAndFilledCells() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				Press(board, Keys.S);
+				Press(board, Keys.Down, 3);
+				Press(board, Keys.Left, 5);
+				Assert.True(Filled(board, 0, 3));
+				Assert.False(Filled(board, 4, 3));
+				Press(board, Keys.Right, 9);
+				Assert.True(Filled(board, 7, 3));
+				Assert.False(Filled(board, 3, 3));
+				Press(board, Keys.Up);
+				Assert.True(Filled(board, 4, 6));
+				Press(board, Keys.Right, 5);
+				Press(board, Keys.Up);
+				Assert.True(Filled(board, 7, 6));
+				Press(board, Keys.Down, 30);
+				Tick(board);
+				// The next piece, stood up beside the landed one at column 7.
+				Press(board, Keys.Up);
+				Press(board, Keys.Down, 30);
+				Press(board, Keys.Right, 9);
+				Assert.True(Filled(board, 6, 20));
+				Press(board, Keys.Left, 2);
+				Press(board, Keys.Up);
+				Assert.True(Filled(board, 4, 20));
+			}
+		}
+
+		[Fact]
+		public void GameIsOverWhenANewPieceCannotBePlaced() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				FallingBlocksShape preview = Find<FallingBlocksShape>(form, "fallingblocksShapeShape6");
+				form.Show();
+				Press(board, Keys.S);
+				Assert.True(preview.Visible);
+				for (int i = 0; i < 21; i++) {
+					Press(board, Keys.Down, 30);
+					Tick(board);
+				}
+				Assert.False(preview.Visible);
+				Press(board, Keys.Left, 2);
+				Assert.True(Filled(board, 2, 0));
+				Assert.False(Filled(board, 0, 0, 20, 20));
+			}
+		}
+
+		[Fact]
+		public void NothingFallsOrMovesWhilePaused() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				Press(board, Keys.S);
+				Press(board, Keys.Down, 3);
+				Press(board, Keys.Space);
+				Tick(board, 20);
+				Press(board, Keys.Left);
+				Press(board, Keys.Down);
+				Assert.True(Filled(board, 5, 3));
+				Press(board, Keys.Space);
+				Tick(board, 20);
+				Assert.False(Filled(board, 5, 3));
+			}
+		}
+
+		[Fact]
+		public void ObstaclesFillPartOfTheLowerThirdButNeverARow() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				Find<CheckBox>(form, "cbObstacle").Checked = true;
+				int obstacles = 0;
+				for (int game = 0; game < 30; game++) {
+					Press(board, Keys.S);
+					using (Bitmap bitmap = Draw(board))
+						for (int row = 0; row < 21; row++) {
+							int filled = Enumerable.Range(0, 8).Count(column => bitmap.GetPixel(column * 25 + 12, row * 25 + 12).ToArgb() == Color.Gray.ToArgb());
+							Assert.True(filled < 8 && (row >= 14 || filled == 0));
+							obstacles += filled;
+						}
+				}
+				Assert.True(obstacles > 0);
+				Find<CheckBox>(form, "cbObstacle").Checked = false;
+				Press(board, Keys.S);
+				Assert.False(Filled(board, 0, 20) || Filled(board, 7, 20));
+			}
+		}
+
+		[Fact]
+		public void CellShapeChangesHowCellsAreDrawn() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				Press(board, Keys.S);
+				Press(board, Keys.Down, 30);
+				Tick(board);
+				Assert.True(Filled(board, 2, 20, 2, 2));
+				Find<RadioButton>(form, "rbBall").Checked = true;
+				Assert.False(Filled(board, 2, 20, 2, 2));
+				Assert.True(Filled(board, 2, 20));
+			}
+		}
+
+		[Fact]
+		public void EveryAnimationStillRemovesTheRow() {
+			using (Form1 form = new Form1()) {
+				FallingBlocksBoard board = Board(form);
+				foreach (RowRemovalAnimationType animation in Enum.GetValues(typeof(RowRemovalAnimationType))) {
+					board.RowRemovalAnimation = animation;
+					FillBottomRow(board);
+					Tick(board, 20);
+					Assert.Equal(10, board.Score);
+					Assert.False(Filled(board, 0, 20));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Run by BackgroundMusicRunsThroughTheStandIn in a process of its own, so that
+		/// Application.StartupPath is this folder, where the build puts BackgroundMusic.mp3.
+		/// </summary>
+		[STAThread]
+		public static int Main(string[] args) {
+			using (Form1 form = new Form1()) {
+				form.Show();
+				CheckBox music = Find<CheckBox>(form, "cbBackgroundMusic");
+				if (!music.Visible)
+					return 1;
+				music.Checked = true;
+				music.Checked = false;
+				return 0;
+			}
+		}
+
+		[Fact]
+		public void BackgroundMusicRunsThroughTheStandIn() {
+			// The test assembly is run from its output folder, not from xunit's shadow copy.
+			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(FallingBlocksTests).Assembly.Location));
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardError = true;
+			using (Process process = Process.Start(start)) {
+				string commands = process.StandardError.ReadToEnd();
+				process.WaitForExit();
+				Assert.Equal(0, process.ExitCode);
+				Assert.Matches("open \".*BackgroundMusic.mp3\" alias backgroundmusic\n.*play backgroundmusic repeat\n.*stop backgroundmusic", commands);
 			}
 		}
 	}
