@@ -56,16 +56,21 @@ namespace TestFallingBlocks.Tests {
 		}
 
 		/// <summary>
+		/// Moves the piece by the key, then down as far as it goes, and lets it land.
+		/// </summary>
+		static void Drop(FallingBlocksBoard board, Keys key, int times) {
+			Press(board, key, times);
+			Press(board, Keys.Down, 30);
+			Tick(board);
+		}
+
+		/// <summary>
 		/// Starts a new game and fills the bottom row with two pieces.
 		/// </summary>
 		static void FillBottomRow(FallingBlocksBoard board) {
 			Press(board, Keys.S);
-			Press(board, Keys.Left, 2);
-			Press(board, Keys.Down, 30);
-			Tick(board);
-			Press(board, Keys.Right, 2);
-			Press(board, Keys.Down, 30);
-			Tick(board);
+			Drop(board, Keys.Left, 2);
+			Drop(board, Keys.Right, 2);
 		}
 
 		[Fact]
@@ -85,13 +90,9 @@ namespace TestFallingBlocks.Tests {
 				FallingBlocksBoard board = Board(form);
 				Call(board, "OnClick", EventArgs.Empty);
 				// Two pieces at columns 0 to 3, one on the other, then one at columns 4 to 7.
-				for (int i = 0; i < 2; i++) {
-					Press(board, Keys.Left, 2);
-					Press(board, Keys.Down, 30);
-					Tick(board);
-				}
-				Press(board, Keys.Right, 2);
-				Press(board, Keys.Down, 30);
+				Drop(board, Keys.Left, 2);
+				Drop(board, Keys.Left, 2);
+				Drop(board, Keys.Right, 2);
 				Tick(board, 20);
 				Assert.Equal(10, board.Score);
 				Assert.True(Filled(board, 0, 20));
@@ -116,8 +117,7 @@ namespace TestFallingBlocks.Tests {
 				Press(board, Keys.Right, 5);
 				Press(board, Keys.Up);
 				Assert.True(Filled(board, 7, 6));
-				Press(board, Keys.Down, 30);
-				Tick(board);
+				Drop(board, Keys.Down, 0);
 				// The next piece, stood up beside the landed one at column 7.
 				Press(board, Keys.Up);
 				Press(board, Keys.Down, 30);
@@ -137,10 +137,8 @@ namespace TestFallingBlocks.Tests {
 				form.Show();
 				Press(board, Keys.S);
 				Assert.True(preview.Visible);
-				for (int i = 0; i < 21; i++) {
-					Press(board, Keys.Down, 30);
-					Tick(board);
-				}
+				for (int i = 0; i < 21; i++)
+					Drop(board, Keys.Down, 0);
 				Assert.False(preview.Visible);
 				Press(board, Keys.Left, 2);
 				Assert.True(Filled(board, 2, 0));
@@ -192,8 +190,7 @@ namespace TestFallingBlocks.Tests {
 			using (Form1 form = new Form1()) {
 				FallingBlocksBoard board = Board(form);
 				Press(board, Keys.S);
-				Press(board, Keys.Down, 30);
-				Tick(board);
+				Drop(board, Keys.Down, 0);
 				Assert.True(Filled(board, 2, 20, 2, 2));
 				Find<RadioButton>(form, "rbBall").Checked = true;
 				Assert.False(Filled(board, 2, 20, 2, 2));
