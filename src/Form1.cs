@@ -42,7 +42,7 @@ namespace TestFallingBlocks {
 		private System.Windows.Forms.TrackBar tbTetrisDelay;
 		private System.Windows.Forms.RadioButton rbTriangle;
 		private FallingBlocksShape fallingBlocksShape1;
-		private System.Windows.Forms.RadioButton rbSuchIn;
+		private System.Windows.Forms.RadioButton rbSuckIn;
 		private System.Windows.Forms.RadioButton rbExplode;
 		private System.Windows.Forms.RadioButton rbRandom;
 		private System.Windows.Forms.CheckBox cbGridLines;
@@ -107,7 +107,7 @@ namespace TestFallingBlocks {
 			this.gbRowAnimation = new System.Windows.Forms.GroupBox();
 			this.rbRandom = new System.Windows.Forms.RadioButton();
 			this.rbExplode = new System.Windows.Forms.RadioButton();
-			this.rbSuchIn = new System.Windows.Forms.RadioButton();
+			this.rbSuckIn = new System.Windows.Forms.RadioButton();
 			this.rbFadeOut = new System.Windows.Forms.RadioButton();
 			this.rbSinkIn = new System.Windows.Forms.RadioButton();
 			this.rbSlideOff = new System.Windows.Forms.RadioButton();
@@ -219,7 +219,7 @@ namespace TestFallingBlocks {
 			// 
 			this.gbRowAnimation.Controls.Add(this.rbRandom);
 			this.gbRowAnimation.Controls.Add(this.rbExplode);
-			this.gbRowAnimation.Controls.Add(this.rbSuchIn);
+			this.gbRowAnimation.Controls.Add(this.rbSuckIn);
 			this.gbRowAnimation.Controls.Add(this.rbFadeOut);
 			this.gbRowAnimation.Controls.Add(this.rbSinkIn);
 			this.gbRowAnimation.Controls.Add(this.rbSlideOff);
@@ -251,14 +251,14 @@ namespace TestFallingBlocks {
 			this.rbExplode.Text = "Explode";
 			this.rbExplode.CheckedChanged += new System.EventHandler(this.rbExplode_CheckedChanged);
 			// 
-			// rbSuchIn
+			// rbSuckIn
 			// 
-			this.rbSuchIn.Location = new System.Drawing.Point(16, 120);
-			this.rbSuchIn.Name = "rbSuchIn";
-			this.rbSuchIn.Size = new System.Drawing.Size(104, 24);
-			this.rbSuchIn.TabIndex = 4;
-			this.rbSuchIn.Text = "Suck In";
-			this.rbSuchIn.CheckedChanged += new System.EventHandler(this.rbSuckIn_CheckedChanged);
+			this.rbSuckIn.Location = new System.Drawing.Point(16, 120);
+			this.rbSuckIn.Name = "rbSuckIn";
+			this.rbSuckIn.Size = new System.Drawing.Size(104, 24);
+			this.rbSuckIn.TabIndex = 4;
+			this.rbSuckIn.Text = "Suck In";
+			this.rbSuckIn.CheckedChanged += new System.EventHandler(this.rbSuckIn_CheckedChanged);
 			// 
 			// rbFadeOut
 			// 
@@ -630,7 +630,7 @@ namespace TestFallingBlocks {
 		}
 
 		void rbSuckIn_CheckedChanged(object sender, System.EventArgs e) {
-			if (rbSuchIn.Checked)
+			if (rbSuckIn.Checked)
 				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Suck_Animation;
 			fallingblocksShapeBoard2.FallingBlocksSetFocus();
 		}
