@@ -16,15 +16,15 @@ namespace TestFallingBlocks {
 		/// The preview shape is placed on the form itself, outside the board. The seven shapes the
 		/// board contains all start hidden.
 		/// </summary>
-		private FallingBlocksBoard fallingblocksShapeBoard2;
+		private FallingBlocksBoard fallingBlocksBoard2;
 
-		private FallingBlocksShape fallingblocksShapeShape6; 
-		private FallingBlocksShape fallingblocksShapeShape7;
-		private FallingBlocksShape fallingblocksShapeShape8;
-		private FallingBlocksShape fallingblocksShapeShape9;
-		private FallingBlocksShape fallingblocksShapeShape10;
-		private FallingBlocksShape fallingblocksShapeShape11;
-		private FallingBlocksShape fallingblocksShapeShape12;
+		private FallingBlocksShape fallingBlocksShape6; 
+		private FallingBlocksShape fallingBlocksShape7;
+		private FallingBlocksShape fallingBlocksShape8;
+		private FallingBlocksShape fallingBlocksShape9;
+		private FallingBlocksShape fallingBlocksShape10;
+		private FallingBlocksShape fallingBlocksShape11;
+		private FallingBlocksShape fallingBlocksShape12;
 
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.CheckBox cbSmoothAnimation;
@@ -119,27 +119,27 @@ namespace TestFallingBlocks {
 			this.cbSoundOn = new System.Windows.Forms.CheckBox();
 			this.cbBackgroundMusic = new System.Windows.Forms.CheckBox();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-			this.fallingblocksShapeShape6 = new FallingBlocks.FallingBlocksShape() ;
-			this.fallingblocksShapeBoard2 = new FallingBlocks.FallingBlocksBoard() ;
+			this.fallingBlocksShape6 = new FallingBlocks.FallingBlocksShape() ;
+			this.fallingBlocksBoard2 = new FallingBlocks.FallingBlocksBoard() ;
 			this.fallingBlocksShape1 = new FallingBlocks.FallingBlocksShape() ;
-            this.fallingblocksShapeShape12 = new FallingBlocks.FallingBlocksShape();  
-			this.fallingblocksShapeShape11 = new FallingBlocks.FallingBlocksShape();   
-			this.fallingblocksShapeShape9 = new FallingBlocks.FallingBlocksShape();   
-			this.fallingblocksShapeShape10 = new FallingBlocks.FallingBlocksShape() ;
-			this.fallingblocksShapeShape8 = new FallingBlocks.FallingBlocksShape() ;
-			this.fallingblocksShapeShape7 = new FallingBlocks.FallingBlocksShape();
+            this.fallingBlocksShape12 = new FallingBlocks.FallingBlocksShape();  
+			this.fallingBlocksShape11 = new FallingBlocks.FallingBlocksShape();   
+			this.fallingBlocksShape9 = new FallingBlocks.FallingBlocksShape();   
+			this.fallingBlocksShape10 = new FallingBlocks.FallingBlocksShape() ;
+			this.fallingBlocksShape8 = new FallingBlocks.FallingBlocksShape() ;
+			this.fallingBlocksShape7 = new FallingBlocks.FallingBlocksShape();
 			this.gBCellShape.SuspendLayout();
 			this.gbRowAnimation.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.tbTetrisDelay)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape6)).BeginInit();
-			this.fallingblocksShapeBoard2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape6)).BeginInit();
+			this.fallingBlocksBoard2.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape12)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape11)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape9)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape10)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape8)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape7)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape12)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape11)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape9)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape10)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape8)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape7)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// cbSmoothAnimation
@@ -359,56 +359,56 @@ namespace TestFallingBlocks {
 			this.cbBackgroundMusic.Text = "Background Muisc";
 			this.cbBackgroundMusic.CheckedChanged += new System.EventHandler(this.cbBackgroundMusic_CheckedChanged);
 			// 
-			// fallingblocksShapeShape6
+			// fallingBlocksShape6
 			// 
-			this.fallingblocksShapeShape6.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape6.BlockSize = 25;
-			this.fallingblocksShapeShape6.FallingBlocksColor = System.Drawing.Color.Red;
-			this.fallingblocksShapeShape6.Location = new System.Drawing.Point(224, 12);
-			this.fallingblocksShapeShape6.Name = "fallingblocksShapeShape6";
-			this.fallingblocksShapeShape6.ShapeType = FallingBlocks.FallingBlocksShapeType.T_Shape;
-			this.fallingblocksShapeShape6.Size = new System.Drawing.Size(75, 50);
-			this.fallingblocksShapeShape6.TabIndex = 1;
-			this.fallingblocksShapeShape6.TabStop = false;
-			this.fallingblocksShapeShape6.Visible = false;
+			this.fallingBlocksShape6.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape6.BlockSize = 25;
+			this.fallingBlocksShape6.FallingBlocksColor = System.Drawing.Color.Red;
+			this.fallingBlocksShape6.Location = new System.Drawing.Point(224, 12);
+			this.fallingBlocksShape6.Name = "fallingBlocksShape6";
+			this.fallingBlocksShape6.ShapeType = FallingBlocks.FallingBlocksShapeType.T_Shape;
+			this.fallingBlocksShape6.Size = new System.Drawing.Size(75, 50);
+			this.fallingBlocksShape6.TabIndex = 1;
+			this.fallingBlocksShape6.TabStop = false;
+			this.fallingBlocksShape6.Visible = false;
 			// 
-			// fallingblocksShapeBoard2
+			// fallingBlocksBoard2
 			// 
-			this.fallingblocksShapeBoard2.BackColor = System.Drawing.Color.Black;
-			this.fallingblocksShapeBoard2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("fallingblocksShapeBoard2.BackgroundImage")));
-			this.fallingblocksShapeBoard2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.fallingblocksShapeBoard2.CellShape = FallingBlocks.CellShapeType.Square_Shape;
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingBlocksShape1);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape12);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape11);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape9);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape10);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape8);
-			this.fallingblocksShapeBoard2.Controls.Add(this.fallingblocksShapeShape7);
-			this.fallingblocksShapeBoard2.DownKey = FallingBlocks.FallingBlocksKeys.Down;
-			this.fallingblocksShapeBoard2.EndKey = FallingBlocks.FallingBlocksKeys.E;
-			this.fallingblocksShapeBoard2.FallingBlocksBlockSize = 25;
-			this.fallingblocksShapeBoard2.FallingBlocksColumns = 8;
-			this.fallingblocksShapeBoard2.FallingBlocksDelay = 500;
-			this.fallingblocksShapeBoard2.FallingBlocksRows = 21;
-			this.fallingblocksShapeBoard2.FallingBlocksTextColor = System.Drawing.Color.Yellow;
-			this.fallingblocksShapeBoard2.GridLines = true;
-			this.fallingblocksShapeBoard2.LeftKey = FallingBlocks.FallingBlocksKeys.Left;
-			this.fallingblocksShapeBoard2.Location = new System.Drawing.Point(8, 8);
-			this.fallingblocksShapeBoard2.Name = "fallingblocksShapeBoard2";
-			this.fallingblocksShapeBoard2.PauseKey = FallingBlocks.FallingBlocksKeys.Space;
-			this.fallingblocksShapeBoard2.PreviewFallingBlocksShape = this.fallingblocksShapeShape6;
-			this.fallingblocksShapeBoard2.RightKey = FallingBlocks.FallingBlocksKeys.Right;
-			this.fallingblocksShapeBoard2.RotateKey = FallingBlocks.FallingBlocksKeys.Up;
-			this.fallingblocksShapeBoard2.RowRemovalAnimation = FallingBlocks.RowRemovalAnimationType.Random_Animation;
-			this.fallingblocksShapeBoard2.Score = 0;
-			this.fallingblocksShapeBoard2.Size = new System.Drawing.Size(201, 526);
-			this.fallingblocksShapeBoard2.SmoothAnimation = true;
-			this.fallingblocksShapeBoard2.SoundOn = true;
-			this.fallingblocksShapeBoard2.StartKey = FallingBlocks.FallingBlocksKeys.S;
-			this.fallingblocksShapeBoard2.TabIndex = 0;
-			this.fallingblocksShapeBoard2.ToCreateObstacles = false;
-			this.fallingblocksShapeBoard2.MouseHover += new System.EventHandler(this.fallingblocksShapeBoard2_MouseHover);
+			this.fallingBlocksBoard2.BackColor = System.Drawing.Color.Black;
+			this.fallingBlocksBoard2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("fallingBlocksBoard2.BackgroundImage")));
+			this.fallingBlocksBoard2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.fallingBlocksBoard2.CellShape = FallingBlocks.CellShapeType.Square_Shape;
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape1);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape12);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape11);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape9);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape10);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape8);
+			this.fallingBlocksBoard2.Controls.Add(this.fallingBlocksShape7);
+			this.fallingBlocksBoard2.DownKey = FallingBlocks.FallingBlocksKeys.Down;
+			this.fallingBlocksBoard2.EndKey = FallingBlocks.FallingBlocksKeys.E;
+			this.fallingBlocksBoard2.FallingBlocksBlockSize = 25;
+			this.fallingBlocksBoard2.FallingBlocksColumns = 8;
+			this.fallingBlocksBoard2.FallingBlocksDelay = 500;
+			this.fallingBlocksBoard2.FallingBlocksRows = 21;
+			this.fallingBlocksBoard2.FallingBlocksTextColor = System.Drawing.Color.Yellow;
+			this.fallingBlocksBoard2.GridLines = true;
+			this.fallingBlocksBoard2.LeftKey = FallingBlocks.FallingBlocksKeys.Left;
+			this.fallingBlocksBoard2.Location = new System.Drawing.Point(8, 8);
+			this.fallingBlocksBoard2.Name = "fallingBlocksBoard2";
+			this.fallingBlocksBoard2.PauseKey = FallingBlocks.FallingBlocksKeys.Space;
+			this.fallingBlocksBoard2.PreviewFallingBlocksShape = this.fallingBlocksShape6;
+			this.fallingBlocksBoard2.RightKey = FallingBlocks.FallingBlocksKeys.Right;
+			this.fallingBlocksBoard2.RotateKey = FallingBlocks.FallingBlocksKeys.Up;
+			this.fallingBlocksBoard2.RowRemovalAnimation = FallingBlocks.RowRemovalAnimationType.Random_Animation;
+			this.fallingBlocksBoard2.Score = 0;
+			this.fallingBlocksBoard2.Size = new System.Drawing.Size(201, 526);
+			this.fallingBlocksBoard2.SmoothAnimation = true;
+			this.fallingBlocksBoard2.SoundOn = true;
+			this.fallingBlocksBoard2.StartKey = FallingBlocks.FallingBlocksKeys.S;
+			this.fallingBlocksBoard2.TabIndex = 0;
+			this.fallingBlocksBoard2.ToCreateObstacles = false;
+			this.fallingBlocksBoard2.MouseHover += new System.EventHandler(this.fallingBlocksBoard2_MouseHover);
 			// 
 			// fallingBlocksShape1
 			// 
@@ -423,84 +423,84 @@ namespace TestFallingBlocks {
 			this.fallingBlocksShape1.TabStop = false;
 			this.fallingBlocksShape1.Visible = false;			
 			// 
-			// fallingblocksShapeShape12
+			// fallingBlocksShape12
 			// 
-			this.fallingblocksShapeShape12.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape12.BlockSize = 25;
-			this.fallingblocksShapeShape12.FallingBlocksColor = System.Drawing.Color.Lime;
-			this.fallingblocksShapeShape12.Location = new System.Drawing.Point(24, 16);
-			this.fallingblocksShapeShape12.Name = "fallingblocksShapeShape12";
-			this.fallingblocksShapeShape12.ShapeType = FallingBlocks.FallingBlocksShapeType.L_Shape;
-			this.fallingblocksShapeShape12.Size = new System.Drawing.Size(75, 25);
-			this.fallingblocksShapeShape12.TabIndex = 6;
-			this.fallingblocksShapeShape12.TabStop = false;
-			this.fallingblocksShapeShape12.Visible = false; 
+			this.fallingBlocksShape12.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape12.BlockSize = 25;
+			this.fallingBlocksShape12.FallingBlocksColor = System.Drawing.Color.Lime;
+			this.fallingBlocksShape12.Location = new System.Drawing.Point(24, 16);
+			this.fallingBlocksShape12.Name = "fallingBlocksShape12";
+			this.fallingBlocksShape12.ShapeType = FallingBlocks.FallingBlocksShapeType.L_Shape;
+			this.fallingBlocksShape12.Size = new System.Drawing.Size(75, 25);
+			this.fallingBlocksShape12.TabIndex = 6;
+			this.fallingBlocksShape12.TabStop = false;
+			this.fallingBlocksShape12.Visible = false; 
 
 			//	 
-			// fallingblocksShapeShape11
+			// fallingBlocksShape11
 			// 
-			this.fallingblocksShapeShape11.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape11.BlockSize = 25;
-			this.fallingblocksShapeShape11.FallingBlocksColor = System.Drawing.Color.Red;
-			this.fallingblocksShapeShape11.Location = new System.Drawing.Point(24, 168);
-			this.fallingblocksShapeShape11.Name = "fallingblocksShapeShape11";
-			this.fallingblocksShapeShape11.ShapeType = FallingBlocks.FallingBlocksShapeType.T_Shape;
-			this.fallingblocksShapeShape11.Size = new System.Drawing.Size(75, 50);
-			this.fallingblocksShapeShape11.TabIndex = 5;
-			this.fallingblocksShapeShape11.TabStop = false;
-			this.fallingblocksShapeShape11.Visible = false;
+			this.fallingBlocksShape11.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape11.BlockSize = 25;
+			this.fallingBlocksShape11.FallingBlocksColor = System.Drawing.Color.Red;
+			this.fallingBlocksShape11.Location = new System.Drawing.Point(24, 168);
+			this.fallingBlocksShape11.Name = "fallingBlocksShape11";
+			this.fallingBlocksShape11.ShapeType = FallingBlocks.FallingBlocksShapeType.T_Shape;
+			this.fallingBlocksShape11.Size = new System.Drawing.Size(75, 50);
+			this.fallingBlocksShape11.TabIndex = 5;
+			this.fallingBlocksShape11.TabStop = false;
+			this.fallingBlocksShape11.Visible = false;
 			// 
-			// fallingblocksShapeShape9
+			// fallingBlocksShape9
 			// 
-			this.fallingblocksShapeShape9.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape9.BlockSize = 25;
-			this.fallingblocksShapeShape9.FallingBlocksColor = System.Drawing.Color.HotPink;
-			this.fallingblocksShapeShape9.Location = new System.Drawing.Point(103, 100);
-			this.fallingblocksShapeShape9.Name = "fallingblocksShapeShape9";
-			this.fallingblocksShapeShape9.ShapeType = FallingBlocks.FallingBlocksShapeType.J_Shape;
-			this.fallingblocksShapeShape9.Size = new System.Drawing.Size(75, 50);
-			this.fallingblocksShapeShape9.TabIndex = 3;
-			this.fallingblocksShapeShape9.TabStop = false;
-			this.fallingblocksShapeShape9.Visible = false;
+			this.fallingBlocksShape9.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape9.BlockSize = 25;
+			this.fallingBlocksShape9.FallingBlocksColor = System.Drawing.Color.HotPink;
+			this.fallingBlocksShape9.Location = new System.Drawing.Point(103, 100);
+			this.fallingBlocksShape9.Name = "fallingBlocksShape9";
+			this.fallingBlocksShape9.ShapeType = FallingBlocks.FallingBlocksShapeType.J_Shape;
+			this.fallingBlocksShape9.Size = new System.Drawing.Size(75, 50);
+			this.fallingBlocksShape9.TabIndex = 3;
+			this.fallingBlocksShape9.TabStop = false;
+			this.fallingBlocksShape9.Visible = false;
 			// 
-			// fallingblocksShapeShape10
+			// fallingBlocksShape10
 			// 
-			this.fallingblocksShapeShape10.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape10.BlockSize = 25;
-			this.fallingblocksShapeShape10.FallingBlocksColor = System.Drawing.Color.Yellow;
-			this.fallingblocksShapeShape10.Location = new System.Drawing.Point(24, 317);
-			this.fallingblocksShapeShape10.Name = "fallingblocksShapeShape10";
-			this.fallingblocksShapeShape10.ShapeType = FallingBlocks.FallingBlocksShapeType.O_Shape;
-			this.fallingblocksShapeShape10.Size = new System.Drawing.Size(75, 50);
-			this.fallingblocksShapeShape10.TabIndex = 4;
-			this.fallingblocksShapeShape10.TabStop = false;
-			this.fallingblocksShapeShape10.Visible = false;
+			this.fallingBlocksShape10.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape10.BlockSize = 25;
+			this.fallingBlocksShape10.FallingBlocksColor = System.Drawing.Color.Yellow;
+			this.fallingBlocksShape10.Location = new System.Drawing.Point(24, 317);
+			this.fallingBlocksShape10.Name = "fallingBlocksShape10";
+			this.fallingBlocksShape10.ShapeType = FallingBlocks.FallingBlocksShapeType.O_Shape;
+			this.fallingBlocksShape10.Size = new System.Drawing.Size(75, 50);
+			this.fallingBlocksShape10.TabIndex = 4;
+			this.fallingBlocksShape10.TabStop = false;
+			this.fallingBlocksShape10.Visible = false;
 			// 
-			// fallingblocksShapeShape8
+			// fallingBlocksShape8
 			// 
-			this.fallingblocksShapeShape8.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape8.BlockSize = 25;
-			this.fallingblocksShapeShape8.FallingBlocksColor = System.Drawing.Color.Orange;
-			this.fallingblocksShapeShape8.Location = new System.Drawing.Point(24, 235);
-			this.fallingblocksShapeShape8.Name = "fallingblocksShapeShape8";
-			this.fallingblocksShapeShape8.ShapeType = FallingBlocks.FallingBlocksShapeType.S_Shape;
-			this.fallingblocksShapeShape8.Size = new System.Drawing.Size(75, 50);
-			this.fallingblocksShapeShape8.TabIndex = 2;
-			this.fallingblocksShapeShape8.TabStop = false;
-			this.fallingblocksShapeShape8.Visible = false;
+			this.fallingBlocksShape8.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape8.BlockSize = 25;
+			this.fallingBlocksShape8.FallingBlocksColor = System.Drawing.Color.Orange;
+			this.fallingBlocksShape8.Location = new System.Drawing.Point(24, 235);
+			this.fallingBlocksShape8.Name = "fallingBlocksShape8";
+			this.fallingBlocksShape8.ShapeType = FallingBlocks.FallingBlocksShapeType.S_Shape;
+			this.fallingBlocksShape8.Size = new System.Drawing.Size(75, 50);
+			this.fallingBlocksShape8.TabIndex = 2;
+			this.fallingBlocksShape8.TabStop = false;
+			this.fallingBlocksShape8.Visible = false;
 			// 
-			// fallingblocksShapeShape7
+			// fallingBlocksShape7
 			// 
-			this.fallingblocksShapeShape7.BackColor = System.Drawing.Color.Transparent;
-			this.fallingblocksShapeShape7.BlockSize = 25;
-			this.fallingblocksShapeShape7.FallingBlocksColor = System.Drawing.Color.Aqua;
-			this.fallingblocksShapeShape7.Location = new System.Drawing.Point(24, 112);
-			this.fallingblocksShapeShape7.Name = "fallingblocksShapeShape7";
-			this.fallingblocksShapeShape7.ShapeType = FallingBlocks.FallingBlocksShapeType.I_Shape;
-			this.fallingblocksShapeShape7.Size = new System.Drawing.Size(50, 50);
-			this.fallingblocksShapeShape7.TabIndex = 1;
-			this.fallingblocksShapeShape7.TabStop = false;
-			this.fallingblocksShapeShape7.Visible = false;
+			this.fallingBlocksShape7.BackColor = System.Drawing.Color.Transparent;
+			this.fallingBlocksShape7.BlockSize = 25;
+			this.fallingBlocksShape7.FallingBlocksColor = System.Drawing.Color.Aqua;
+			this.fallingBlocksShape7.Location = new System.Drawing.Point(24, 112);
+			this.fallingBlocksShape7.Name = "fallingBlocksShape7";
+			this.fallingBlocksShape7.ShapeType = FallingBlocks.FallingBlocksShapeType.I_Shape;
+			this.fallingBlocksShape7.Size = new System.Drawing.Size(50, 50);
+			this.fallingBlocksShape7.TabIndex = 1;
+			this.fallingBlocksShape7.TabStop = false;
+			this.fallingBlocksShape7.Visible = false;
 			// 
 			// Form1
 			// 
@@ -516,8 +516,8 @@ namespace TestFallingBlocks {
 			this.Controls.Add(this.gBCellShape);
 			this.Controls.Add(this.cbPreview);
 			this.Controls.Add(this.cbSmoothAnimation);
-			this.Controls.Add(this.fallingblocksShapeShape6);
-			this.Controls.Add(this.fallingblocksShapeBoard2);
+			this.Controls.Add(this.fallingBlocksShape6);
+			this.Controls.Add(this.fallingBlocksBoard2);
 			this.Name = "Form1";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Test FallingBlocks Board and Shape";
@@ -525,17 +525,17 @@ namespace TestFallingBlocks {
 			this.gBCellShape.ResumeLayout(false);
 			this.gbRowAnimation.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.tbTetrisDelay)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape6)).EndInit();
-			this.fallingblocksShapeBoard2.ResumeLayout(false);
-			this.fallingblocksShapeBoard2.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape6)).EndInit();
+			this.fallingBlocksBoard2.ResumeLayout(false);
+			this.fallingBlocksBoard2.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape1)).EndInit();				
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape12)).EndInit(); 
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape12)).EndInit(); 
 				
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape11)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape9)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape10)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape8)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.fallingblocksShapeShape7)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape11)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape9)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape10)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape8)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.fallingBlocksShape7)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -544,22 +544,22 @@ namespace TestFallingBlocks {
 			// Flips the board's current value instead of reading Checked. This stays in step only
 			// because the box and SmoothAnimation both start true in InitializeComponent. If
 			// either default changes, the box will show the opposite of the board.
-			fallingblocksShapeBoard2.SmoothAnimation = !fallingblocksShapeBoard2.SmoothAnimation;
+			fallingBlocksBoard2.SmoothAnimation = !fallingBlocksBoard2.SmoothAnimation;
 			// Every handler hands focus back to the board so the arrow, space and letter keys keep
 			// reaching the game after a click on an option.
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void cbPreview_CheckedChanged(object sender, System.EventArgs e) {
 			if (cbPreview.Checked) {
-				fallingblocksShapeBoard2.PreviewFallingBlocksShape = fallingblocksShapeShape6;		
+				fallingBlocksBoard2.PreviewFallingBlocksShape = fallingBlocksShape6;		
 			}else{
 				// Hide the preview before detaching it, because once it is set to null the board
 				// no longer controls it and the last shape would stay on screen.
-				fallingblocksShapeShape6.Visible = false;
-				fallingblocksShapeBoard2.PreviewFallingBlocksShape = null;
+				fallingBlocksShape6.Visible = false;
+				fallingBlocksBoard2.PreviewFallingBlocksShape = null;
 			}
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		/// <summary>
@@ -567,15 +567,15 @@ namespace TestFallingBlocks {
 		/// starts at the board's designer delay of 500.
 		/// </summary>
 		void tbTetrisDelay_ValueChanged(object sender, System.EventArgs e) {
-			fallingblocksShapeBoard2.FallingBlocksDelay = tbTetrisDelay.Value;		
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.FallingBlocksDelay = tbTetrisDelay.Value;		
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void cbObstacle_CheckedChanged(object sender, System.EventArgs e) {
 			// Passes the box state straight through. The board starts with ToCreateObstacles
 			// false, which matches the box being unchecked.
-			fallingblocksShapeBoard2.ToCreateObstacles = cbObstacle.Checked;						
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.ToCreateObstacles = cbObstacle.Checked;						
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbSquare_CheckedChanged(object sender, System.EventArgs e) {
@@ -583,81 +583,81 @@ namespace TestFallingBlocks {
 			// check makes only the newly selected button change the board. The focus call below
 			// runs in both cases, whatever its indentation suggests.
 			if (rbSquare.Checked)
-				fallingblocksShapeBoard2.CellShape = CellShapeType.Square_Shape;
-				fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.CellShape = CellShapeType.Square_Shape;
+				fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbBall_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbBall.Checked)
-				fallingblocksShapeBoard2.CellShape = CellShapeType.Ball_Shape;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.CellShape = CellShapeType.Ball_Shape;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbTriangle_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbTriangle.Checked)
-				fallingblocksShapeBoard2.CellShape = CellShapeType.Triangle_Shape;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.CellShape = CellShapeType.Triangle_Shape;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbDiamond_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbDiamond.Checked)
-				fallingblocksShapeBoard2.CellShape = CellShapeType.Diamond_Shape;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.CellShape = CellShapeType.Diamond_Shape;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbBlink_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbBlink.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Blink_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Blink_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbSlideOff_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbSlideOff.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Slide_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Slide_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbSinkIn_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbSinkIn.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Sink_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Sink_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbFadeOut_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbFadeOut.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Fadeaway_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Fadeaway_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbSuckIn_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbSuckIn.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Suck_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Suck_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbExplode_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbExplode.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Explore_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();			
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Explore_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();			
 		}
 
 		void rbRandom_CheckedChanged(object sender, System.EventArgs e) {
 			if (rbRandom.Checked)
-				fallingblocksShapeBoard2.RowRemovalAnimation = RowRemovalAnimationType.Random_Animation;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+				fallingBlocksBoard2.RowRemovalAnimation = RowRemovalAnimationType.Random_Animation;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void cbGridLines_CheckedChanged(object sender, System.EventArgs e) {
-			fallingblocksShapeBoard2.GridLines = cbGridLines.Checked;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.GridLines = cbGridLines.Checked;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
-		void fallingblocksShapeBoard2_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
+		void fallingBlocksBoard2_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
 		}
 	
 		void cbSoundOn_CheckedChanged(object sender, System.EventArgs e) {
-			fallingblocksShapeBoard2.SoundOn = cbSoundOn.Checked;
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.SoundOn = cbSoundOn.Checked;
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void Form1_Load(object sender, System.EventArgs e) {
@@ -695,13 +695,13 @@ namespace TestFallingBlocks {
 
 		void cbBackgroundMusic_CheckedChanged(object sender, System.EventArgs e) {
 			HandleBackgroundMusic();
-			fallingblocksShapeBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
-		private void fallingblocksShapeBoard2_MouseHover(object sender, System.EventArgs e) {
+		private void fallingBlocksBoard2_MouseHover(object sender, System.EventArgs e) {
 			// Shows the tip for 3000 ms, anchored to the board, each time the mouse hovers over
 			// it.
-			toolTip1.Show("Click to start/stop game", fallingblocksShapeBoard2, 3000);
+			toolTip1.Show("Click to start/stop game", fallingBlocksBoard2, 3000);
 		}
 	}
 

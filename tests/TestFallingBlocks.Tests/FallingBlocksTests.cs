@@ -24,7 +24,7 @@ namespace TestFallingBlocks.Tests {
 		}
 
 		static FallingBlocksBoard Board(Form1 form) {
-			FallingBlocksBoard board = Find<FallingBlocksBoard>(form, "fallingblocksShapeBoard2");
+			FallingBlocksBoard board = Find<FallingBlocksBoard>(form, "fallingBlocksBoard2");
 			foreach (Control shape in board.Controls)
 				((FallingBlocksShape)shape).ShapeType = FallingBlocksShapeType.I_Shape;
 			return board;
@@ -76,10 +76,10 @@ namespace TestFallingBlocks.Tests {
 		[Fact]
 		public void FormStartsWithBoardShapesAndPreview() {
 			using (Form1 form = new Form1()) {
-				FallingBlocksBoard board = Find<FallingBlocksBoard>(form, "fallingblocksShapeBoard2");
+				FallingBlocksBoard board = Find<FallingBlocksBoard>(form, "fallingBlocksBoard2");
 				Assert.Equal(7, board.Controls.Count);
 				Assert.All(board.Controls.Cast<Control>(), shape => Assert.IsType<FallingBlocksShape>(shape));
-				Assert.Same(form, Find<FallingBlocksShape>(form, "fallingblocksShapeShape6").Parent);
+				Assert.Same(form, Find<FallingBlocksShape>(form, "fallingBlocksShape6").Parent);
 				Assert.NotNull(board.BackgroundImage);
 			}
 		}
@@ -133,7 +133,7 @@ namespace TestFallingBlocks.Tests {
 		public void GameIsOverWhenANewPieceCannotBePlaced() {
 			using (Form1 form = new Form1()) {
 				FallingBlocksBoard board = Board(form);
-				FallingBlocksShape preview = Find<FallingBlocksShape>(form, "fallingblocksShapeShape6");
+				FallingBlocksShape preview = Find<FallingBlocksShape>(form, "fallingBlocksShape6");
 				form.Show();
 				Press(board, Keys.S);
 				Assert.True(preview.Visible);
