@@ -581,10 +581,10 @@ namespace TestFallingBlocks {
 		void rbSquare_CheckedChanged(object sender, System.EventArgs e) {
 			// A radio button raises CheckedChanged both when it is cleared and when it is set. The
 			// check makes only the newly selected button change the board. The focus call below
-			// runs in both cases, whatever its indentation suggests.
+			// runs in both cases.
 			if (rbSquare.Checked)
 				fallingBlocksBoard2.CellShape = CellShapeType.Square_Shape;
-				fallingBlocksBoard2.FallingBlocksSetFocus();
+			fallingBlocksBoard2.FallingBlocksSetFocus();
 		}
 
 		void rbBall_CheckedChanged(object sender, System.EventArgs e) {
